@@ -109,6 +109,7 @@ namespace Hitori
 			// 
 			// AboutForm
 			// 
+			this.ClientSize = new System.Drawing.Size(240, 272);
 			this.Controls.Add(this.label8);
 			this.Controls.Add(this.label7);
 			this.Controls.Add(this.label5);

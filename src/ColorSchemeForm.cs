@@ -21,6 +21,7 @@ namespace Hitori
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.button1 = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             // 
@@ -43,6 +44,13 @@ namespace Hitori
             this.button1.Text = "Cancel";
             this.button1.Click += new System.EventHandler(this.button1_Click);
             // 
+            // button2
+            // 
+            this.button2.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.button2.Location = new System.Drawing.Point(72, 160);
+            this.button2.Size = new System.Drawing.Size(72, 24);
+            this.button2.Text = "OK";
+            // 
             // label1
             // 
             this.label1.Location = new System.Drawing.Point(16, 115);
@@ -57,9 +65,11 @@ namespace Hitori
             // 
             // ColorSchemeForm
             // 
+            this.ClientSize = new System.Drawing.Size(240, 280);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.button1);
+            this.Controls.Add(this.button2);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.comboBox1);
             this.Text = "Color scheme";
@@ -68,6 +78,7 @@ namespace Hitori
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button button2;
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ComboBox comboBox1;
         #endregion

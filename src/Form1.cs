@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using OpenNETCF.Win32;
+using Microsoft.Win32;
 using System.IO;
 
 namespace Hitori
@@ -307,6 +307,7 @@ namespace Hitori
 			// 
 			// Form1
 			// 
+			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.Controls.Add(this.panelPause);
 			this.Controls.Add(this.lblTime);
 			this.Controls.Add(this.label1);
@@ -1084,7 +1085,9 @@ namespace Hitori
 			MessageBox.Show("This demo version has expired\n\nVisit www.puzzlevendor.example to purchase the full version.", "Hitori", 
 				MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			
-			Application.Exit();
+			// Posted, so that the program ends once Load has finished: a form closed inside its
+			// own Load cannot finish being created.
+			BeginInvoke(new MethodInvoker(Application.Exit));
 		}
 
 		private void readSettings()
@@ -1422,7 +1425,7 @@ namespace Hitori
 					
 					Cursor.Current = Cursors.WaitCursor;
 					timer1.Enabled = false;
-					lblTime.Text= "0:00:00";
+					displayTime();
 					clearBoard();
 					CellPanel.boardsize = sz;
 
