@@ -42,6 +42,8 @@ namespace Hitori.Tests
 		[Fact]
 		public void ShadingTheKeyOfANewEasyGameSolvesIt()
 		{
+			if (File.Exists(Scores))
+				File.Delete(Scores);
 			Form1 f = Start();
 			Menu(f, "mnuGameEasy");
 			Assert.Equal(64, Cells(f).Length);

@@ -47,8 +47,10 @@ namespace Hitori.Tests
 		{
 			File.WriteAllLines(Scores, Table.Take(5).Concat(new[] { "70" }).Concat(Table.Skip(6)));
 
-			Assert.Contains("You solved the puzzle", SolveAt(Start(), 80));
-			Assert.Contains("0:01:20", SolveAt(Start(), 80));
+			string said = SolveAt(Start(), 80);
+
+			Assert.Contains("You solved the puzzle", said);
+			Assert.Contains("0:01:20", said);
 			Assert.Equal("70", File.ReadAllLines(Scores)[5]);
 		}
 
