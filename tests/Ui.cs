@@ -112,11 +112,6 @@ namespace Hitori.Tests
 		protected static Form1 Start()
 		{
 			SetTrialStart(DaysAgo(1));
-			return Show();
-		}
-
-		protected static Form1 Show()
-		{
 			var f = new Form1();
 			Answer(Ok);
 			f.Show();
