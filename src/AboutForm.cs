@@ -79,13 +79,13 @@ namespace Hitori
 			// label4
 			// 
 			this.label4.Location = new System.Drawing.Point(24, 120);
-			this.label4.Size = new System.Drawing.Size(168, 16);
+			this.label4.Size = new System.Drawing.Size(208, 16);
 			this.label4.Text = "http://www.jobrosoftware.example";
 			// 
 			// label5
 			// 
 			this.label5.Location = new System.Drawing.Point(24, 168);
-			this.label5.Size = new System.Drawing.Size(168, 16);
+			this.label5.Size = new System.Drawing.Size(208, 16);
 			this.label5.Text = "support@jobrosoftware.example";
 			// 
 			// label6
