@@ -343,6 +343,9 @@ namespace Hitori
 				}
 			}
 
+			// The cells were the font's only users; each caller sets a new one.
+			CellPanel.theFont.Dispose();
+
 			// Lets the removed cells repaint away before board generation keeps the UI thread
 			// busy.
 			Application.DoEvents();
@@ -1398,6 +1401,11 @@ namespace Hitori
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				StreamReader sr = null;
+				// A file that fails to load leaves the game on screen as it was.
+				int oldSeconds = seconds;
+				int[][] oldBoard = Board.board;
+				bool[][] oldInverted = Board.inverted;
+				bool[][] oldKey = Board.key;
 				
 				try
 				{
@@ -1497,6 +1505,10 @@ namespace Hitori
 				}
 				catch (Exception)
 				{
+					seconds = oldSeconds;
+					Board.board = oldBoard;
+					Board.inverted = oldInverted;
+					Board.key = oldKey;
 					MessageBox.Show("Failed to load game", "Hitori", MessageBoxButtons.OK,
 						MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
