@@ -1271,7 +1271,7 @@ namespace Hitori
 				secstr = "0" + secstr;
 			}
 
-			lblTime.Text = hours.ToString() + ":" + min + ":" + secstr.ToString();
+			lblTime.Text = hours.ToString() + ":" + min + ":" + secstr;
 		}
 
 		private void mnuHighShow_Click(object sender, System.EventArgs e)
