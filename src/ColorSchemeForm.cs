@@ -336,7 +336,7 @@ namespace Hitori
             Application.DoEvents();
 
             foreach (Control ctrl in this.Controls) {
-                // This is an exact type match. Labels, the combo box, the button and any subclass
+                // This is an exact type match. Labels, the combo box, the buttons and any subclass
                 // of CellPanelCS are skipped.
                 if (ctrl.GetType().Equals(typeof(CellPanelCS))) {
                     CellPanelCS cell = (CellPanelCS) ctrl;
